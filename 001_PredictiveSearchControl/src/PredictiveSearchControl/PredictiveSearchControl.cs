@@ -4,6 +4,8 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 
+[assembly: WebResource("PredictiveSearchControl.PredictiveSearch.js", "text/javascript")]
+
 namespace PredictiveSearchControl
 {
 	/// <summary>
